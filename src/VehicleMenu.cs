@@ -69,6 +69,7 @@ namespace EFLC_Vehicle_Menu
             // every frame.
             this.Interval = 80;
             this.KeyDown += new GTA.KeyEventHandler(onKeyDown);
+            BindConsoleCommand("loadcar", new ConsoleCommandDelegate(loadCar));
         }
 
         private void onTick(object sender, EventArgs e)

@@ -119,6 +119,16 @@ namespace EFLC_Vehicle_Menu.Tests
         }
 
         [Fact]
+        public void LoadcarCommandTogglesTheMenuAndUnboundCommandsDoNothing()
+        {
+            string[] opened = Feed("loadcar");
+            Assert.Equal("player control: off", opened[0]);
+            Assert.Equal("Admiral", Selected(opened));
+            Assert.Equal(new[] { "player control: on" }, Feed("loadcar"));
+            Assert.Equal(new[] { "unknown command: spawn" }, Feed("spawn Admiral"));
+        }
+
+        [Fact]
         public void ReturnUpAndDownDoNothingWhileTheMenuIsClosed()
         {
             Assert.Empty(Feed("Return"));
