@@ -29,11 +29,7 @@ namespace GTA
         /// </summary>
         public Vector3 Around(float Distance)
         {
-            double angle;
-            lock (random)
-            {
-                angle = random.NextDouble() * 2 * Math.PI;
-            }
+            double angle = random.NextDouble() * 2 * Math.PI;
             return new Vector3(X + Distance * (float)Math.Cos(angle), Y + Distance * (float)Math.Sin(angle), Z);
         }
     }
