@@ -55,19 +55,15 @@ namespace GTA
 
     public class Player
     {
-        private bool canControlCharacter = true;
-
         //The player starts on foot at a fixed place.
         public Ped Character { get; } = new Ped(new Vector3(100f, 200f, 10f));
 
+        /// <summary>
+        /// Control starts on. The host prints each write.
+        /// </summary>
         public bool CanControlCharacter
         {
-            get { return canControlCharacter; }
-            set
-            {
-                canControlCharacter = value;
-                Host.Current.Print("player control: " + (value ? "on" : "off"));
-            }
+            set { Host.Current.Print("player control: " + (value ? "on" : "off")); }
         }
     }
 
