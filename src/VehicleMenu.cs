@@ -79,8 +79,7 @@ namespace EFLC_Vehicle_Menu
             if ((invincible == true) && ((Player.Character.isInVehicle())))
             {
                 Player.Character.CurrentVehicle.Wash();
-                // Nothing in this class sets these flags back, so a car keeps them after the mode
-                // is turned off.
+                // Turning the mode off from the menu sets these flags back on the player's car.
                 Player.Character.CurrentVehicle.CanBeDamaged = false;
                 Player.Character.CurrentVehicle.CanBeVisiblyDamaged = false;
                 Player.Character.CurrentVehicle.CanTiresBurst = false;
@@ -725,6 +724,13 @@ namespace EFLC_Vehicle_Menu
                         // The menu stays open after the toggle. The new value shows on the next
                         // frame, when updates copies it into the label.
                         invincible = !invincible;
+                        if ((invincible == false) && (Player.Character.isInVehicle()))
+                        {
+                            Player.Character.CurrentVehicle.CanBeDamaged = true;
+                            Player.Character.CurrentVehicle.CanBeVisiblyDamaged = true;
+                            Player.Character.CurrentVehicle.CanTiresBurst = true;
+                            Player.Character.WillFlyThroughWindscreen = true;
+                        }
                     }
                     else if (Text[41].Selected == true)
                     {

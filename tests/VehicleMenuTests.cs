@@ -105,9 +105,16 @@ namespace EFLC_Vehicle_Menu.Tests
                 "vehicle Admiral: Health = 1000",
             }, spawned.Skip(1).TakeWhile(line => line.StartsWith("rectangle") == false));
 
+            //Turning it off sets the car's flags back, and later ticks leave the car alone.
             string[] off = Feed("Up", "Up", "Return");
             Assert.Contains("text \"False\" at (0.37, 0.535) Orange", off);
-            Assert.DoesNotContain(off, line => line.StartsWith("vehicle") || line.StartsWith("player"));
+            Assert.Equal(new[]
+            {
+                "vehicle Admiral: CanBeDamaged = True",
+                "vehicle Admiral: CanBeVisiblyDamaged = True",
+                "vehicle Admiral: CanTiresBurst = True",
+                "player: WillFlyThroughWindscreen = True",
+            }, off.TakeWhile(line => line.StartsWith("rectangle") == false));
             Assert.DoesNotContain(Feed("Left"), line => line.StartsWith("vehicle") || line.StartsWith("player"));
         }
 
