@@ -31,9 +31,9 @@ namespace EFLC_Vehicle_Menu
         private MenuItem[] Text = new MenuItem[45];
 
         /// <summary>
-        /// Despite its name, this colour is used to draw the selected entry.
+        /// This colour is used to draw the selected entry.
         /// </summary>
-        private Color unselectedColour = Color.Orange;
+        private Color selectedColour = Color.Orange;
 
         private Keys menuKey = Keys.F5;
 
@@ -821,13 +821,13 @@ namespace EFLC_Vehicle_Menu
                     if (Text[i].Selected == true)
                     {
                         // The marker is drawn 0.013 screen units to the left of the item. The
-                        // selected entry uses unselectedColour in place of its own textColour.
-                        e.Graphics.DrawText("»", Text[i].Xcoord - 0.013f, Text[i].Ycoord, unselectedColour, displayfont);
-                        e.Graphics.DrawText(Text[i].Content, Text[i].Xcoord, Text[i].Ycoord, unselectedColour, displayfont);
+                        // selected entry uses selectedColour in place of its own textColour.
+                        e.Graphics.DrawText("»", Text[i].Xcoord - 0.013f, Text[i].Ycoord, selectedColour, displayfont);
+                        e.Graphics.DrawText(Text[i].Content, Text[i].Xcoord, Text[i].Ycoord, selectedColour, displayfont);
                         // Attributes sit 0.12 to the right of the item. For the right column that
                         // is 0.25 + 0.12 = 0.37, inside the box's right edge at 0.04 + 0.38 =
                         // 0.42.
-                        e.Graphics.DrawText(Text[i].Attribute, Text[i].Xcoord + 0.12f, Text[i].Ycoord, unselectedColour, displayfont);
+                        e.Graphics.DrawText(Text[i].Attribute, Text[i].Xcoord + 0.12f, Text[i].Ycoord, selectedColour, displayfont);
                     }
                     else
                     {
