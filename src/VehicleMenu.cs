@@ -454,7 +454,7 @@ namespace EFLC_Vehicle_Menu
         /// </summary>
         private void loadCar(ParameterCollection p)
         {
-            showCar();
+            toggleMenu();
         }
 
         private void onKeyDown(object sender, GTA.KeyEventArgs e)
@@ -511,7 +511,7 @@ namespace EFLC_Vehicle_Menu
                 else if (e.Key == System.Windows.Forms.Keys.Return)
                 {
                     // The chain acts on the first Selected entry in index order. It relies on only
-                    // one entry being Selected at a time, which menuDown, menuUp and showCar
+                    // one entry being Selected at a time, which menuDown, menuUp and toggleMenu
                     // maintain together with currentPosition.
                     if (Text[1].Selected == true)
                     {
@@ -734,10 +734,10 @@ namespace EFLC_Vehicle_Menu
                     }
                     else if (Text[41].Selected == true)
                     {
-                        // displaymenu is true inside this block, so showCar closes the menu, gives
-                        // back player control and clears every selection.
+                        // displaymenu is true inside this block, so toggleMenu closes the menu,
+                        // gives back player control and clears every selection.
                         pageChosen = 1;
-                        showCar();
+                        toggleMenu();
                     }
                 }
                 else if (e.Key == System.Windows.Forms.Keys.Down)
@@ -763,12 +763,12 @@ namespace EFLC_Vehicle_Menu
                 // This check sits outside the displaymenu block, so the same key both opens and
                 // closes the menu. On page 1 the key first falls through the branches above
                 // without matching any of them.
-                showCar();
+                toggleMenu();
             }
         }
 
         //Show or hide the menu.
-        private void showCar()
+        private void toggleMenu()
         {
             //Toggle the displaymenu variable.
             displaymenu = !displaymenu;
